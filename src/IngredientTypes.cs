@@ -1,0 +1,10 @@
+/// <summary>
+/// The four parts of a drink, one per station.
+/// </summary>
+public enum IngredientTypes
+{
+    Bubble,
+    Base,
+    Topping,
+    Extra
+}
