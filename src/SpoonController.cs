@@ -37,9 +37,7 @@ public class SpoonController : MonoBehaviour
             {
                 isHeld = false;
                 collider2D.enabled = true;
-                // The spoon returns to the stored localPosition, but it is assigned as a world
-                // position.
-                transform.position = startPosition; // Возвращаем ложку в начальную позицию
+                transform.localPosition = startPosition; // Возвращаем ложку в начальную позицию
                 Debug.Log("Ложка отпущена");
             }
         }
