@@ -30,7 +30,7 @@ public class GlassForPouringController : MonoBehaviour
         }
         else
         {
-            if (LiquidFill.parent.localScale.y >= maxFillHeight)
+            if (LiquidFill.parent.localScale.y >= maxFillHeight && LiquidFill.parent.localScale.x >= maxFillHeight)
             {
                 Debug.Log("Стакан полон, но жидкость заменена!");
                 GlassSingleton.Instance.SetBase(liquidType,currentColor);

@@ -73,6 +73,10 @@ public class PotController : MonoBehaviour
                 // continuous hold.
                 stirProgressBar.value = 0; // Сброс прогресса, если перемешивание прервано
             }
+            else
+            {
+                audioSource.enabled = false;
+            }
         }
         else
         {

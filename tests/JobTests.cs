@@ -217,9 +217,14 @@ public class JobTests
     public void GlassUnderARunningFaucetFillsWithItsLiquidAndAnotherFaucetReplacesIt()
     {
         Load("DaySwitcher", "BubbleScene", "BaseScene");
+        Engine.Find("Fill level").transform.localScale = new Vector3(0.5f, 0, 1);
         Player.Click("Milk Tea");
         Assert.True(Player.Get<ParticleSystem>("Milk Tea stream").isPlaying && Player.Get<AudioSource>("Milk Tea stream").isPlaying);
         Player.Drag("Glass", new Vector3(-3, 0.5f, 0));
+        // Turned off once the level is high but still narrow, the faucet must fill on when turned on.
+        Engine.Run(3);
+        Player.Click("Milk Tea");
+        Player.Click("Milk Tea");
         Player.Wait(() => Engine.Find("Next") != null, "a full glass");
         Assert.Equal("Milk Tea", GlassSingleton.Instance.Base);
         Assert.Equal(Scenes.Colors[0], GlassSingleton.Instance.BaseColor);
